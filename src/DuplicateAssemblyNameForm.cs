@@ -146,7 +146,7 @@ namespace EzDeploy
             // btnManualFix
             // 
             this.btnManualFix.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            this.btnManualFix.BackgroundImage = Resources.EditorZone_6025;
+            this.btnManualFix.BackgroundImage = global::EzDeploy.Properties.Resources.EditorZone_6025;
             this.btnManualFix.BackgroundImageLayout = ImageLayout.None;
             this.btnManualFix.DialogResult = DialogResult.Cancel;
             this.btnManualFix.ImageAlign = ContentAlignment.MiddleLeft;
@@ -164,7 +164,7 @@ namespace EzDeploy
             this.btnExcludeAll.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.btnExcludeAll.BackColor = Color.LightGoldenrodYellow;
             this.btnExcludeAll.BackgroundImageLayout = ImageLayout.None;
-            this.btnExcludeAll.Image = Resources.ConnectionsZone_6776;
+            this.btnExcludeAll.Image = global::EzDeploy.Properties.Resources.ConnectionsZone_6776;
             this.btnExcludeAll.ImageAlign = ContentAlignment.MiddleLeft;
             this.btnExcludeAll.Location = new Point(769, 277);
             this.btnExcludeAll.Name = "btnExcludeAll";

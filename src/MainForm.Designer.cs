@@ -360,7 +360,6 @@ namespace EzDeploy
             this.projectProperty.AllowDrop = true;
             this.projectProperty.BackColor = System.Drawing.SystemColors.Control;
             this.projectProperty.Dock = System.Windows.Forms.DockStyle.Top;
-            this.projectProperty.HelpBorderColor = System.Drawing.Color.Transparent;
             this.projectProperty.HelpVisible = false;
             this.projectProperty.LineColor = System.Drawing.SystemColors.GradientActiveCaption;
             this.projectProperty.Location = new System.Drawing.Point(2, 1);
@@ -368,7 +367,6 @@ namespace EzDeploy
             this.projectProperty.Size = new System.Drawing.Size(731, 157);
             this.projectProperty.TabIndex = 2;
             this.projectProperty.ToolbarVisible = false;
-            this.projectProperty.ViewBorderColor = System.Drawing.Color.White;
             this.projectProperty.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnDragDrop);
             this.projectProperty.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnter);
             // 

@@ -1,0 +1,8 @@
+namespace EzDeploy.Core
+{
+    public enum DeploymentType
+    {
+        Include,
+        Exclude
+    }
+}

@@ -1,0 +1,7 @@
+namespace EzDeploy.Core
+{
+    public interface IActionHost
+    {
+        void Register(IAction action);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace EzDeploy.Core
+{
+    public interface IAssemblyFilterProcessor
+    {
+        void Filter(IEnumerable<ExludedItem> patterns, DeployGridItem item);
+    }
+}

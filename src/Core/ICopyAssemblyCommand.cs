@@ -1,0 +1,6 @@
+namespace EzDeploy.Core
+{
+    public interface ICopyAssemblyCommand : ICommand
+    {
+    }
+}

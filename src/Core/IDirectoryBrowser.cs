@@ -1,0 +1,7 @@
+namespace EzDeploy.Core
+{
+    public interface IDirectoryBrowser
+    {
+        void Browse(string path);
+    }
+}

@@ -1,0 +1,7 @@
+namespace EzDeploy.Core
+{
+    public interface IDisplayNotification
+    {
+        void Display(string msg, NotificationMessageType msgType);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace EzDeploy.Core
+{
+    public interface IProjectService
+    {
+        void Save(Project project, IEnumerable<DeployGridItem> deploymentItems, string fileName);
+
+        Project Load(string fileName);
+    }
+}

@@ -1,0 +1,9 @@
+namespace EzDeploy.Core
+{
+    public interface ITaskStateUIHint
+    {
+        void DisplayTaskRunningUIHint();
+
+        void DisplayTaskCompleteUIHint();
+    }
+}

@@ -1,0 +1,9 @@
+namespace EzDeploy.Core
+{
+    public enum ProjectProperty
+    {
+        AssemblyFile,
+        HideExcludedAssembly,
+        Excluded
+    }
+}

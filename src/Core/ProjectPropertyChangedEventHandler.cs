@@ -1,0 +1,4 @@
+namespace EzDeploy.Core
+{
+    public delegate void ProjectPropertyChangedEventHandler(object sender, ProjectProperty property);
+}

@@ -1,0 +1,9 @@
+namespace EzDeploy.Core
+{
+    public enum ResultType
+    {
+        Success,
+        Error,
+        Canceled
+    }
+}
