@@ -283,7 +283,7 @@ namespace EzDeploy
                 {
                     _assemblyFilterProcessor.Filter(_project.Excluded, item);
                     return item.DeploymentType == DeploymentType.Exclude ? 
-                        !((item.ItemStatus == VersionStatus.Unknown) && _project.HideExcludedAssembly) : true;
+                        !_project.HideExcludedAssembly : true;
                 }
                 // Items with an Unknown status are always forced to Exclude but are still listed.
                 if (item.DeploymentType != DeploymentType.Exclude)

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EzDeploy.Core;
+using EzDeploy.Core.Controls;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EzDeploy.Tests
+{
+    internal static class Wait
+    {
+        /// <summary>
+        /// Pumps the UI thread's messages until the condition holds, for a minute at most.
+        /// </summary>
+        public static void Until(Func<bool> done)
+        {
+            var until = DateTime.UtcNow.AddMinutes(1);
+            while (!done())
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException();
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static Result ForResolve(Project project)
+        {
+            Result result = null;
+            var task = new ResolveAssemblyReferenceTask(new AssemblyReferenceResolver());
+            task.Complete += (sender, args) => result = args;
+            task.Resolve(project);
+            Until(() => result != null);
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// Drives the program's main window as a user would, reaching its controls by their names.
+    /// </summary>
+    internal sealed class MainFormDriver : IDisposable
+    {
+        public readonly MainForm Form = new MainForm();
+
+        public MainFormDriver()
+        {
+            Form.Show();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        public Project Project
+        {
+            get { return Get<Project>("_project"); }
+        }
+
+        public List<DeployGridItem> Rows
+        {
+            get { return Get<BindingSource>("deployGridItemBindingSource").GetDeployGridItems(); }
+        }
+
+        public DeployGridItem Row(string name)
+        {
+            return Rows.Find(item => item.AssemblyName.Name == name);
+        }
+
+        public bool ActionMenuEnabled
+        {
+            get { return Get<ToolStripMenuItem>("menuAction").Enabled; }
+        }
+
+        /// <summary>
+        /// Clicks a menu item and waits for the task it starts, if any, to end.
+        /// </summary>
+        public void Click(ToolStripItem item)
+        {
+            item.PerformClick();
+            WaitIdle();
+        }
+
+        public void Click(string menuItemName)
+        {
+            Click(Get<ToolStripMenuItem>(menuItemName));
+        }
+
+        public void ClickAction(string text)
+        {
+            foreach (ToolStripItem item in Get<ToolStripMenuItem>("menuAction").DropDownItems)
+            {
+                if (item.Text == text)
+                    Click(item);
+            }
+        }
+
+        public void Open(string assemblyFile)
+        {
+            Project.AssemblyFile = assemblyFile;
+            WaitIdle();
+        }
+
+        public void WaitIdle()
+        {
+            Wait.Until(() => !Get<Label>("txtLoading").Visible);
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+        }
+    }
+}
