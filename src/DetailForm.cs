@@ -43,7 +43,7 @@ namespace EzDeploy
             // 
             // pgDetail
             // 
-            this.pgDetail.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            this.pgDetail.Dock = DockStyle.Top;
             this.pgDetail.HelpVisible = false;
             this.pgDetail.Location = new Point(1, 1);
             this.pgDetail.Name = "pgDetail";

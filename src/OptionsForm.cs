@@ -59,7 +59,7 @@ namespace EzDeploy
             // 
             // pgConfig
             // 
-            this.pgConfig.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            this.pgConfig.Dock = DockStyle.Top;
             this.pgConfig.Location = new Point(1, 1);
             this.pgConfig.Name = "pgConfig";
             this.pgConfig.Size = new Size(440, 200);

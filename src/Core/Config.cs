@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 
 namespace EzDeploy.Core
@@ -8,17 +8,17 @@ namespace EzDeploy.Core
     /// </summary>
     public class Config
     {
-        private List<ExludedItem> _excluded;
+        private ObservableCollection<ExludedItem> _excluded;
 
         [Category("Settings")]
         [DisplayName("Excluded Pattern")]
         [Description("Assemblies whose name matches one of these patterns start excluded in a new project.")]
-        public List<ExludedItem> Excluded
+        public ObservableCollection<ExludedItem> Excluded
         {
             get
             {
                 if (_excluded == null)
-                    _excluded = new List<ExludedItem>();
+                    _excluded = new ObservableCollection<ExludedItem>();
                 return _excluded;
             }
         }
