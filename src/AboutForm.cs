@@ -21,7 +21,7 @@ namespace EzDeploy
             InitializeComponent();
 
             lbProduct.Text = Application.ProductName;
-            lbVersion.Text = "Version " + Application.ProductVersion;
+            lbVersion.Text = "Version " + typeof(AboutForm).Assembly.GetName().Version;
         }
 
         protected override void Dispose(bool disposing)

@@ -488,7 +488,7 @@ namespace EzDeploy
 
         private void BrowseDocumentation(object sender, EventArgs e)
         {
-            Process.Start("http://project-docs.example/documentation");
+            _directoryBrowser.Browse("http://project-docs.example/documentation");
         }
 
         private void CloseForm(object sender, EventArgs e)
