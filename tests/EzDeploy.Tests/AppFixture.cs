@@ -24,17 +24,17 @@ namespace EzDeploy.Tests
             DeployFolder = Directory.CreateDirectory(Path.Combine(Root, "deploy")).FullName;
             var refs = Directory.CreateDirectory(Path.Combine(Root, "ref")).FullName;
 
-            var libC = Compile(Folder, "LibC.dll", "[assembly: System.Reflection.AssemblyCompany(\"Fixture Co\")]" + Library("C", "1.0", "\"C\""), null);
-            var libA = Compile(Folder, "LibA.dll", Library("A", "1.0", "\"A\" + C.Name()"), null, libC);
-            var libB = Compile(refs, "LibB.dll", Library("B", "1.0", "\"B1\""), null);
-            var libD = Compile(refs, "LibD.dll", Library("D", "2.0", "\"D2\""), null);
-            var missing = Compile(refs, "Missing.dll", Library("M", "1.0", "\"M\""), null);
+            var libC = Compile(Folder, "LibC.dll", "[assembly: System.Reflection.AssemblyCompany(\"Fixture Co\")]" + Library("C", "1.0", "\"C\""), keyFile);
+            var libA = Compile(Folder, "LibA.dll", Library("A", "1.0", "\"A\" + C.Name()"), keyFile, libC);
+            var libB = Compile(refs, "LibB.dll", Library("B", "1.0", "\"B1\""), keyFile);
+            var libD = Compile(refs, "LibD.dll", Library("D", "2.0", "\"D2\""), keyFile);
+            var missing = Compile(refs, "Missing.dll", Library("M", "1.0", "\"M\""), keyFile);
             AppFile = Compile(Folder, "App.exe",
                 "public static class P { public static void Main() { System.Console.Write(A.Name() + \"|\" + C.Name() + \"|\" + B.Name() + \"|\" + D.Name()); }" +
                 " static string Unused() { return M.Name(); } }",
                 keyFile, libA, libC, libB, libD, missing);
-            Compile(Folder, "LibB.dll", Library("B", "2.0", "\"B2\""), null);
-            Compile(Folder, "LibD.dll", Library("D", "1.0", "\"D1\""), null);
+            Compile(Folder, "LibB.dll", Library("B", "2.0", "\"B2\""), keyFile);
+            Compile(Folder, "LibD.dll", Library("D", "1.0", "\"D1\""), keyFile);
         }
 
         private static string Library(string name, string version, string value)

@@ -90,13 +90,20 @@ namespace EzDeploy.Tests
             Click(Get<ToolStripMenuItem>(menuItemName));
         }
 
-        public void ClickAction(string text)
+        /// <summary>
+        /// Clicks the Action menu item of a registered action and returns what it ended with.
+        /// </summary>
+        public Result ClickAction(string name)
         {
+            Result result = null;
+            Get<Dictionary<string, IAction>>("_modules")[name].Executed += (sender, args) => result = args;
             foreach (ToolStripItem item in Get<ToolStripMenuItem>("menuAction").DropDownItems)
             {
-                if (item.Text == text)
+                if (item.Text == name)
                     Click(item);
             }
+            Wait.Until(() => result != null);
+            return result;
         }
 
         public void Open(string assemblyFile)
