@@ -106,6 +106,22 @@ namespace EzDeploy.Tests
             return result;
         }
 
+        /// <summary>
+        /// Drops a file on the window, as the grid's drag and drop hands it on, and waits for
+        /// what it starts.
+        /// </summary>
+        public void Drop(string file)
+        {
+            var args = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.None);
+            var grid = Get<DataGridView>("dgAssemblies");
+            foreach (var handler in new[] { "OnDragEnter", "OnDragDrop" })
+            {
+                typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object), typeof(DragEventArgs) }, null)
+                    .Invoke(Form, new object[] { grid, args });
+            }
+            WaitIdle();
+        }
+
         public void Open(string assemblyFile)
         {
             Project.AssemblyFile = assemblyFile;
