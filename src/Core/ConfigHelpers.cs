@@ -5,7 +5,7 @@ namespace EzDeploy.Core
 {
     public static class ConfigHelpers
     {
-        public const string ConfigFileName = "Config.json";
+        private const string ConfigFileName = "Config.json";
 
         /// <summary>
         /// A folder without a settings file gives an empty Config.
