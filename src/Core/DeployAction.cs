@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace EzDeploy.Core
@@ -59,14 +58,7 @@ namespace EzDeploy.Core
                 return;
             }
 
-            var worker = new BackgroundWorker();
-            worker.DoWork += (sender, e) => e.Result = Execute(project, items);
-            worker.RunWorkerCompleted += (sender, e) =>
-            {
-                worker.Dispose();
-                OnExecuted(e.Error != null ? new Result(ResultType.Error, e.Error.Message) : (Result)e.Result);
-            };
-            worker.RunWorkerAsync();
+            BackgroundTask.Run(() => Execute(project, items), OnExecuted);
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using EzDeploy.Resources;
@@ -20,14 +19,7 @@ namespace EzDeploy.Core
         /// </summary>
         public void Resolve(Project project)
         {
-            var worker = new BackgroundWorker();
-            worker.DoWork += (sender, e) => e.Result = ResolveItems(project);
-            worker.RunWorkerCompleted += (sender, e) =>
-            {
-                worker.Dispose();
-                OnComplete(e.Error != null ? new Result(ResultType.Error, e.Error.Message) : (Result)e.Result);
-            };
-            worker.RunWorkerAsync();
+            BackgroundTask.Run(() => ResolveItems(project), OnComplete);
         }
 
         #endregion
