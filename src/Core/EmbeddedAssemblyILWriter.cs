@@ -56,9 +56,7 @@ namespace EzDeploy.Core
                     assembly.Write(outputFilePath);
                 }
 
-                // The count covers every item passed in, including ones skipped as not Include or
-                // as missing files.
-                return new Result(ResultType.Success, string.Format(MessageResource.EmbeddedOperationSuccessSummaryFmt, Path.GetFileName(project.AssemblyFile), items.Count().ToString()));
+                return new Result(ResultType.Success, string.Format(MessageResource.EmbeddedOperationSuccessSummaryFmt, Path.GetFileName(project.AssemblyFile), items.Count(item => item.DeploymentType == DeploymentType.Include && File.Exists(item.ItemFullPath)).ToString()));
             }
             catch (Exception ex)
             {
@@ -134,7 +132,7 @@ namespace EzDeploy.Core
         private MethodDefinition InjectAssemblyResolveMethod(ModuleDefinition module, TypeDefinition type, FieldDefinition assemblyResourceMapField)
         {
             var arg_0_get_Name = module.Import(typeof(ResolveEventArgs).GetProperty("Name").GetGetMethod());
-            var dic_get_Item = module.Import(typeof(Dictionary<string, string>).GetProperty("Item").GetMethod);
+            var dic_TryGetValue = module.Import(typeof(Dictionary<string, string>).GetMethod("TryGetValue"));
             // The executing assembly is this main file, which holds the embedded resources,
             // whatever assembly triggered the lookup.
             var asm_get_CallingAssembly = module.Import(typeof(System.Reflection.Assembly).GetMethod("GetExecutingAssembly"));
@@ -158,16 +156,18 @@ namespace EzDeploy.Core
             method.Body.Variables.Add(new VariableDefinition(module.Import(typeof(byte[]))));
             method.Body.Variables.Add(new VariableDefinition(asm_type));
 
+            method.Body.InitLocals = true;
+
             var ip = method.Body.GetILProcessor();
-            /* string name = _assemblyResourceMap[args.Name]; */
+            var returnInstruction = ip.Create(OpCodes.Ldloc_3);
+            /* string name; if (!_assemblyResourceMap.TryGetValue(args.Name, out name)) return null; */
             ip.Emit(OpCodes.Ldsfld, assemblyResourceMapField);
             ip.Emit(OpCodes.Ldarg_1);
             ip.Emit(OpCodes.Callvirt, arg_0_get_Name);
-            // The indexer throws KeyNotFoundException for any name not in the map, so a resolve
-            // request for an assembly that was not embedded faults inside this handler instead of
-            // returning null.
-            ip.Emit(OpCodes.Callvirt, dic_get_Item);
-            ip.Emit(OpCodes.Stloc_0);
+            ip.Emit(OpCodes.Ldloca_S, method.Body.Variables[0]);
+            ip.Emit(OpCodes.Callvirt, dic_TryGetValue);
+            // The return loads the result local, which is still null here.
+            ip.Emit(OpCodes.Brfalse_S, returnInstruction);
 
             /* System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name); */
             ip.Emit(OpCodes.Call, asm_get_CallingAssembly);
@@ -180,7 +180,6 @@ namespace EzDeploy.Core
             // them; InsertAfter on the last instruction then places each one at the end of the
             // body in order.
             var leaveInstruction = ip.Create(OpCodes.Ldloc_1);
-            var returnInstruction = ip.Create(OpCodes.Ldloc_3);
             var tryLeaveInstruction = ip.Create(OpCodes.Leave_S, returnInstruction);
             var finallyStartInstruction = ip.Create(OpCodes.Ldloc_1);
             var finallyEndInstruction = ip.Create(OpCodes.Endfinally);

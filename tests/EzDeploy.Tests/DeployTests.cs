@@ -63,8 +63,10 @@ namespace EzDeploy.Tests
                 var result = main.ClickAction("Embed Assembly");
 
                 Assert.Equal(ResultType.Success, result.ResultType);
+                Assert.Equal("Embedding 4 assembly(s) into 'App.exe' success.", result.Message);
                 Assert.Equal(new[] { "App.exe" }, FilesIn(fixture.DeployFolder));
-                Assert.Equal("AC|C|B2|D1", Execute("mono", "App.exe", fixture.DeployFolder).Output);
+                Assert.Equal("AC|C|B2|D1|Hello", Execute("mono", "App.exe", fixture.DeployFolder).Output);
+                Assert.Equal("AC|C|B2|D1|Hello", Execute("mono", "App.exe", fixture.DeployFolder, "de_DE.UTF-8").Output);
             }
         }
 
@@ -172,7 +174,7 @@ namespace EzDeploy.Tests
                     File.Copy(key, project.StrongnameKeyFile);
                     Assert.Equal(ResultType.Success, new EmbeddedAssemblyILWriter().Write(project, items).ResultType);
                     Assert.Equal(0, Execute("sn", "-q -v \"" + output + "\"").ExitCode);
-                    Assert.Equal("AC|C|B2|D1", Execute("mono", "\"" + output + "\"").Output);
+                    Assert.Equal("AC|C|B2|D1|Hello", Execute("mono", "\"" + output + "\"").Output);
                 }
             }
             finally
@@ -182,7 +184,7 @@ namespace EzDeploy.Tests
             }
         }
 
-        private static (int ExitCode, string Output) Execute(string file, string arguments, string folder = null)
+        private static (int ExitCode, string Output) Execute(string file, string arguments, string folder = null, string language = null)
         {
             var start = new ProcessStartInfo(file, arguments)
             {
@@ -190,6 +192,8 @@ namespace EzDeploy.Tests
                 RedirectStandardOutput = true,
                 WorkingDirectory = folder ?? Path.GetTempPath(),
             };
+            if (language != null)
+                start.EnvironmentVariables["LANG"] = language;
             using (var process = Process.Start(start))
             {
                 var output = process.StandardOutput.ReadToEnd();
