@@ -16,6 +16,9 @@ namespace EzDeploy.Core
 
             var assembly = AssemblyDefinition.ReadAssembly(project.AssemblyFile, new ReaderParameters(ReadingMode.Deferred));
 
+            /* Dictionary<string,string> _maps */
+            Dictionary<string, string> assemblyResourceMap = new Dictionary<string, string>();
+
             // Only the first type named <Module> is changed; if none exists the assembly is
             // written back unchanged but still reported as embedded.
             foreach (var type in assembly.MainModule.Types)
@@ -26,7 +29,7 @@ namespace EzDeploy.Core
                     // initializer emit loads and stores against it.
                     var assemblyResourceMapField = InjectAssemblyResourceMapField(assembly.MainModule, type);
                     var assemblyResolveMethod = InjectAssemblyResolveMethod(assembly.MainModule, type, assemblyResourceMapField);
-                    InjectInitializerMethod(items, assembly.MainModule, type, assemblyResourceMapField, assemblyResolveMethod);
+                    InjectInitializerMethod(items, assembly.MainModule, type, assemblyResourceMapField, assemblyResolveMethod, assemblyResourceMap);
                     break;
                 }
             }
@@ -56,7 +59,7 @@ namespace EzDeploy.Core
                     assembly.Write(outputFilePath);
                 }
 
-                return new Result(ResultType.Success, string.Format(MessageResource.EmbeddedOperationSuccessSummaryFmt, Path.GetFileName(project.AssemblyFile), items.Count(item => item.DeploymentType == DeploymentType.Include && File.Exists(item.ItemFullPath)).ToString()));
+                return new Result(ResultType.Success, string.Format(MessageResource.EmbeddedOperationSuccessSummaryFmt, Path.GetFileName(project.AssemblyFile), assemblyResourceMap.Count.ToString()));
             }
             catch (Exception ex)
             {
@@ -66,7 +69,7 @@ namespace EzDeploy.Core
             }
         }
 
-        private MethodDefinition InjectInitializerMethod(IEnumerable<DeployGridItem> items, ModuleDefinition module, TypeDefinition type, FieldDefinition resourceMap, MethodDefinition assemblyResolveMethod)
+        private MethodDefinition InjectInitializerMethod(IEnumerable<DeployGridItem> items, ModuleDefinition module, TypeDefinition type, FieldDefinition resourceMap, MethodDefinition assemblyResolveMethod, Dictionary<string, string> assemblyResourceMap)
         {
             // A static constructor on <Module> runs before any other code in the module, so the
             // resolve handler is in place before a missing reference is first looked up.
@@ -76,9 +79,6 @@ namespace EzDeploy.Core
             var getCurrentDomainMethodRef = module.Import(typeof(AppDomain).GetProperty("CurrentDomain").GetGetMethod());
             var constructorRef = module.Import(typeof(ResolveEventHandler).GetConstructor(new Type[] { typeof(object), typeof(IntPtr) }));
             var addMethodRef = module.Import(typeof(AppDomain).GetEvent("AssemblyResolve").AddMethod);
-            
-            /* Dictionary<string,string> _maps */
-            Dictionary<string, string> assemblyResourceMap = new Dictionary<string, string>();
 
             /* embed assemblies to main assembly */
             EmbedAssembliesToMainAssembly(items, module, assemblyResourceMap);
