@@ -51,6 +51,10 @@ namespace EzDeploy.Core
                     }
                     else
                     {
+                        // Without a key file the public key is dropped, so the output is unsigned
+                        // instead of carrying a strong name that does not verify.
+                        assembly.Name.PublicKey = new byte[0];
+                        assembly.MainModule.Attributes &= ~ModuleAttributes.StrongNameSigned;
                         assembly.Write(outputFilePath);
                     }
                 }
@@ -74,6 +78,15 @@ namespace EzDeploy.Core
             // A static constructor on <Module> runs before any other code in the module, so the
             // resolve handler is in place before a missing reference is first looked up.
             var initializerMethod = new MethodDefinition(".cctor", MethodAttributes.Static | MethodAttributes.SpecialName | MethodAttributes.RTSpecialName, module.TypeSystem.Void);
+            // A type holds one static constructor, so an existing one becomes a plain method that
+            // the new one calls once the handler is in place.
+            var existingInitializerMethod = type.Methods.FirstOrDefault(m => m.IsConstructor && m.IsStatic);
+            if (existingInitializerMethod != null)
+            {
+                existingInitializerMethod.Name = "InitializeModule";
+                existingInitializerMethod.IsSpecialName = false;
+                existingInitializerMethod.IsRuntimeSpecialName = false;
+            }
             
             var ip = initializerMethod.Body.GetILProcessor();
             var getCurrentDomainMethodRef = module.Import(typeof(AppDomain).GetProperty("CurrentDomain").GetGetMethod());
@@ -98,6 +111,8 @@ namespace EzDeploy.Core
 
             /* AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve */
             ip.Emit(OpCodes.Callvirt, addMethodRef);
+            if (existingInitializerMethod != null)
+                ip.Emit(OpCodes.Call, existingInitializerMethod);
             ip.Emit(OpCodes.Ret);
 
             type.Methods.Add(initializerMethod);
