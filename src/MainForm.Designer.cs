@@ -57,7 +57,7 @@ namespace EzDeploy
             this.openStrongNameKeyFile = new System.Windows.Forms.OpenFileDialog();
             this.picLoading = new System.Windows.Forms.PictureBox();
             this.picProperty = new System.Windows.Forms.PictureBox();
-            this.statucColumn = new System.Windows.Forms.DataGridViewImageColumn();
+            this.statusColumn = new System.Windows.Forms.DataGridViewImageColumn();
             this.deploymentTypeCell = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.tsmBrowseAssemblyDirectory = new System.Windows.Forms.ToolStripMenuItem();
             this.deployGridItemBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -272,7 +272,7 @@ namespace EzDeploy
             this.dgAssemblies.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgAssemblies.ColumnHeadersVisible = false;
             this.dgAssemblies.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.statucColumn,
+            this.statusColumn,
             this.ItemPath,
             this.deploymentTypeCell});
             this.dgAssemblies.ContextMenuStrip = this.gridMenu;
@@ -419,14 +419,14 @@ namespace EzDeploy
             this.picProperty.TabStop = false;
             this.picProperty.Visible = false;
             // 
-            // statucColumn
+            // statusColumn
             // 
-            this.statucColumn.DataPropertyName = "ItemStatusImage";
-            this.statucColumn.HeaderText = "";
-            this.statucColumn.MinimumWidth = 20;
-            this.statucColumn.Name = "statucColumn";
-            this.statucColumn.ReadOnly = true;
-            this.statucColumn.Width = 20;
+            this.statusColumn.DataPropertyName = "ItemStatusImage";
+            this.statusColumn.HeaderText = "";
+            this.statusColumn.MinimumWidth = 20;
+            this.statusColumn.Name = "statusColumn";
+            this.statusColumn.ReadOnly = true;
+            this.statusColumn.Width = 20;
             // 
             // deploymentTypeCell
             // 
@@ -553,7 +553,7 @@ namespace EzDeploy
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.PictureBox picLoading;
         private System.Windows.Forms.Label txtLoading;
-        private System.Windows.Forms.DataGridViewImageColumn statucColumn;
+        private System.Windows.Forms.DataGridViewImageColumn statusColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn ItemPath;
         private System.Windows.Forms.DataGridViewComboBoxColumn deploymentTypeCell;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
