@@ -20,8 +20,8 @@ namespace EzDeploy
         private readonly IDeployGridItemBinder _deployItemBinder;
         private readonly IDirectoryBrowser _directoryBrowser;
         private Dictionary<string, IAction> _modules;
-        private string _lstSavedProjectFile;
-        private string _lstOpenedProjectFile;
+        private string _lastSavedProjectFile;
+        private string _lastOpenedProjectFile;
         private int _registeredMenuCount;
 
         private Dictionary<string, IAction> Modules
@@ -295,37 +295,37 @@ namespace EzDeploy
 
         private void SaveProject(object sender, EventArgs e)
         {           
-            if (!string.IsNullOrEmpty(_lstSavedProjectFile))
+            if (!string.IsNullOrEmpty(_lastSavedProjectFile))
             {
-                saveProjectFileDialog.InitialDirectory = Path.GetDirectoryName(_lstSavedProjectFile);
-                saveProjectFileDialog.FileName = _lstSavedProjectFile;
+                saveProjectFileDialog.InitialDirectory = Path.GetDirectoryName(_lastSavedProjectFile);
+                saveProjectFileDialog.FileName = _lastSavedProjectFile;
             }
 
             if (saveProjectFileDialog.ShowDialog() == DialogResult.OK)
             {
-                _lstSavedProjectFile = saveProjectFileDialog.FileName;
+                _lastSavedProjectFile = saveProjectFileDialog.FileName;
                 // The first save also becomes the starting location for the Open dialog.
-                if (string.IsNullOrEmpty(_lstOpenedProjectFile)) _lstOpenedProjectFile = _lstSavedProjectFile;
+                if (string.IsNullOrEmpty(_lastOpenedProjectFile)) _lastOpenedProjectFile = _lastSavedProjectFile;
 
                 _projectService.Save(_project, deployGridItemBindingSource.GetDeployGridItems(), saveProjectFileDialog.FileName);
-                Display(string.Format(MessageResource.ProjectSavedToFmt, _lstSavedProjectFile), NotificationMessageType.Info);
+                Display(string.Format(MessageResource.ProjectSavedToFmt, _lastSavedProjectFile), NotificationMessageType.Info);
 
             }
         }
 
         private void OpenProjectFile(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(_lstOpenedProjectFile))
+            if (!string.IsNullOrEmpty(_lastOpenedProjectFile))
             {
-                openProjectFileDialog.InitialDirectory = Path.GetDirectoryName(_lstOpenedProjectFile);
-                openProjectFileDialog.FileName = _lstOpenedProjectFile;
+                openProjectFileDialog.InitialDirectory = Path.GetDirectoryName(_lastOpenedProjectFile);
+                openProjectFileDialog.FileName = _lastOpenedProjectFile;
             }
 
             if (openProjectFileDialog.ShowDialog() == DialogResult.OK)
             {
-                _lstOpenedProjectFile = openProjectFileDialog.FileName;
+                _lastOpenedProjectFile = openProjectFileDialog.FileName;
                 // The first open also becomes the starting location for the Save dialog.
-                if (string.IsNullOrEmpty(_lstSavedProjectFile)) _lstSavedProjectFile = _lstOpenedProjectFile;
+                if (string.IsNullOrEmpty(_lastSavedProjectFile)) _lastSavedProjectFile = _lastOpenedProjectFile;
 
                 LoadProject();
             }
@@ -336,7 +336,7 @@ namespace EzDeploy
             // Unsubscribe from the old project before replacing it, so its Changed events no
             // longer reach this form. The new instance is subscribed on the next line.
             _project.Changed -= ProjectChanged;
-            _project = _projectService.Load(_lstOpenedProjectFile);
+            _project = _projectService.Load(_lastOpenedProjectFile);
             _project.Changed += ProjectChanged;
             projectProperty.SelectedObject = _project;
             // Loading a project does not raise an AssemblyFile change, so the references are
@@ -571,7 +571,7 @@ namespace EzDeploy
                         case ".ezd":
                             // Unlike OpenProjectFile, a dropped project does not seed the last
                             // saved path.
-                            _lstOpenedProjectFile = items[0];
+                            _lastOpenedProjectFile = items[0];
                             LoadProject();
                             break;
                     }
