@@ -78,10 +78,10 @@ namespace EzDeploy.Core
             get { return _hideExcludedAssembly; }
             set
             {
-                // The flag means "value differs", so assigning the current value raises no event.
-                bool original = value != this._hideExcludedAssembly;
+                // Assigning the current value raises no event.
+                bool changed = value != this._hideExcludedAssembly;
                 _hideExcludedAssembly = value;
-                if (original)
+                if (changed)
                     OnChanged(ProjectProperty.HideExcludedAssembly);
             }
         }
@@ -119,9 +119,9 @@ namespace EzDeploy.Core
             {
                 // Changed fires only on a real change. The other setters besides this one and
                 // HideExcludedAssembly raise nothing.
-                bool original = value != this._assemblyFile;
+                bool changed = value != this._assemblyFile;
                 _assemblyFile = value;
-                if (original)
+                if (changed)
                     OnChanged(ProjectProperty.AssemblyFile);
             }
         }
