@@ -146,30 +146,30 @@ namespace EzDeploy.Core
 
         private MethodDefinition InjectAssemblyResolveMethod(ModuleDefinition module, TypeDefinition type, FieldDefinition assemblyResourceMapField)
         {
-            var arg_0_get_Name = module.Import(typeof(ResolveEventArgs).GetProperty("Name").GetGetMethod());
-            var dic_TryGetValue = module.Import(typeof(Dictionary<string, string>).GetMethod("TryGetValue"));
+            var getNameMethodRef = module.Import(typeof(ResolveEventArgs).GetProperty("Name").GetGetMethod());
+            var tryGetValueMethodRef = module.Import(typeof(Dictionary<string, string>).GetMethod("TryGetValue"));
             // The executing assembly is this main file, which holds the embedded resources,
             // whatever assembly triggered the lookup.
-            var asm_get_CallingAssembly = module.Import(typeof(System.Reflection.Assembly).GetMethod("GetExecutingAssembly"));
-            var asm_GetManifestResourceStream = module.Import(typeof(System.Reflection.Assembly).GetMethod("GetManifestResourceStream", new Type[] { typeof(string) }));
-            var stm_get_Length = module.Import(typeof(Stream).GetProperty("Length").GetMethod);
-            var stm_Read = module.Import(typeof(Stream).GetMethod("Read", new Type[] { typeof(byte[]), typeof(int), typeof(int) }));
-            var asm_Load = module.Import(typeof(System.Reflection.Assembly).GetMethod("Load", new Type[] { typeof(byte[]) }));
-            var stm_close = module.Import(typeof(System.IDisposable).GetMethod("Dispose"));
-            var asm_type = module.Import(typeof(System.Reflection.Assembly));
-            var byte_type = module.Import(typeof(byte));
+            var getExecutingAssemblyMethodRef = module.Import(typeof(System.Reflection.Assembly).GetMethod("GetExecutingAssembly"));
+            var getManifestResourceStreamMethodRef = module.Import(typeof(System.Reflection.Assembly).GetMethod("GetManifestResourceStream", new Type[] { typeof(string) }));
+            var getLengthMethodRef = module.Import(typeof(Stream).GetProperty("Length").GetMethod);
+            var readMethodRef = module.Import(typeof(Stream).GetMethod("Read", new Type[] { typeof(byte[]), typeof(int), typeof(int) }));
+            var loadMethodRef = module.Import(typeof(System.Reflection.Assembly).GetMethod("Load", new Type[] { typeof(byte[]) }));
+            var disposeMethodRef = module.Import(typeof(System.IDisposable).GetMethod("Dispose"));
+            var assemblyTypeRef = module.Import(typeof(System.Reflection.Assembly));
+            var byteTypeRef = module.Import(typeof(byte));
 
             var method = new MethodDefinition(
                 "CurrentDomain_AssemblyResolve",
                 MethodAttributes.Static | MethodAttributes.Private | MethodAttributes.HideBySig,
-                asm_type);
+                assemblyTypeRef);
 
             method.Parameters.Add(new ParameterDefinition(module.TypeSystem.Object));
             method.Parameters.Add(new ParameterDefinition(module.Import(typeof(ResolveEventArgs))));
             method.Body.Variables.Add(new VariableDefinition(module.TypeSystem.String));
             method.Body.Variables.Add(new VariableDefinition(module.Import(typeof(Stream))));
             method.Body.Variables.Add(new VariableDefinition(module.Import(typeof(byte[]))));
-            method.Body.Variables.Add(new VariableDefinition(asm_type));
+            method.Body.Variables.Add(new VariableDefinition(assemblyTypeRef));
 
             method.Body.InitLocals = true;
 
@@ -178,16 +178,16 @@ namespace EzDeploy.Core
             /* string name; if (!_assemblyResourceMap.TryGetValue(args.Name, out name)) return null; */
             ip.Emit(OpCodes.Ldsfld, assemblyResourceMapField);
             ip.Emit(OpCodes.Ldarg_1);
-            ip.Emit(OpCodes.Callvirt, arg_0_get_Name);
+            ip.Emit(OpCodes.Callvirt, getNameMethodRef);
             ip.Emit(OpCodes.Ldloca_S, method.Body.Variables[0]);
-            ip.Emit(OpCodes.Callvirt, dic_TryGetValue);
+            ip.Emit(OpCodes.Callvirt, tryGetValueMethodRef);
             // The return loads the result local, which is still null here.
             ip.Emit(OpCodes.Brfalse_S, returnInstruction);
 
             /* System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name); */
-            ip.Emit(OpCodes.Call, asm_get_CallingAssembly);
+            ip.Emit(OpCodes.Call, getExecutingAssemblyMethodRef);
             ip.Emit(OpCodes.Ldloc_0);
-            ip.Emit(OpCodes.Callvirt, asm_GetManifestResourceStream);
+            ip.Emit(OpCodes.Callvirt, getManifestResourceStreamMethodRef);
             ip.Emit(OpCodes.Stloc_1);
 
             var loadInstruction = ip.Create(OpCodes.Ldloc_1);
@@ -212,11 +212,11 @@ namespace EzDeploy.Core
             ip.InsertAfter(method.Body.Instructions.Last(), leaveInstruction);
 
             /* resourceBytes = new byte[stream.Length]; */
-            ip.Emit(OpCodes.Callvirt, stm_get_Length);
+            ip.Emit(OpCodes.Callvirt, getLengthMethodRef);
             // Stream.Length is a long; the overflow check makes an embedded resource longer than a
             // native int throw instead of wrapping to a bad array size.
             ip.Emit(OpCodes.Conv_Ovf_I);
-            ip.Emit(OpCodes.Newarr, byte_type);
+            ip.Emit(OpCodes.Newarr, byteTypeRef);
             ip.Emit(OpCodes.Stloc_2);
 
             /* stream.Read(resourceBytes, 0, resourceBytes.Length); */
@@ -226,14 +226,14 @@ namespace EzDeploy.Core
             ip.Emit(OpCodes.Ldloc_2);
             ip.Emit(OpCodes.Ldlen);
             ip.Emit(OpCodes.Conv_I4);
-            ip.Emit(OpCodes.Callvirt, stm_Read);
+            ip.Emit(OpCodes.Callvirt, readMethodRef);
             // The count returned by Read is discarded, so a single Read call is assumed to fill
             // the whole buffer.
             ip.Emit(OpCodes.Pop);
 
             /* return Assembly.Load(resourceBytes); */
             ip.Emit(OpCodes.Ldloc_2);
-            ip.Emit(OpCodes.Call, asm_Load);
+            ip.Emit(OpCodes.Call, loadMethodRef);
             ip.Emit(OpCodes.Stloc_3);
 
             // This leave and the null branch's leave both exit the protected block to the shared
@@ -246,7 +246,7 @@ namespace EzDeploy.Core
 
             /* stream.Dispose(); */
             ip.Emit(OpCodes.Ldloc_1);
-            ip.Emit(OpCodes.Callvirt, stm_close);
+            ip.Emit(OpCodes.Callvirt, disposeMethodRef);
             ip.InsertAfter(method.Body.Instructions.Last(), finallyEndInstruction);
             ip.InsertAfter(method.Body.Instructions.Last(), returnInstruction);
             ip.Emit(OpCodes.Ret);
