@@ -16,7 +16,6 @@ namespace EzDeploy.Core
 
             var assembly = AssemblyDefinition.ReadAssembly(project.AssemblyFile, new ReaderParameters(ReadingMode.Deferred));
 
-            /* Dictionary<string,string> _maps */
             Dictionary<string, string> assemblyResourceMap = new Dictionary<string, string>();
 
             // Only the first type named <Module> is changed; if none exists the assembly is
@@ -73,7 +72,7 @@ namespace EzDeploy.Core
             }
         }
 
-        private MethodDefinition InjectInitializerMethod(IEnumerable<DeployGridItem> items, ModuleDefinition module, TypeDefinition type, FieldDefinition resourceMap, MethodDefinition assemblyResolveMethod, Dictionary<string, string> assemblyResourceMap)
+        private MethodDefinition InjectInitializerMethod(IEnumerable<DeployGridItem> items, ModuleDefinition module, TypeDefinition type, FieldDefinition assemblyResourceMapField, MethodDefinition assemblyResolveMethod, Dictionary<string, string> assemblyResourceMap)
         {
             // A static constructor on <Module> runs before any other code in the module, so the
             // resolve handler is in place before a missing reference is first looked up.
@@ -96,8 +95,8 @@ namespace EzDeploy.Core
             /* embed assemblies to main assembly */
             EmbedAssembliesToMainAssembly(items, module, assemblyResourceMap);
 
-            /* injecte Dictionary<string,string> _maps */
-            InjectAssemblyResourceMap(module, ip, resourceMap, assemblyResourceMap);
+            /* inject Dictionary<string,string> _assemblyResourceMap */
+            InjectAssemblyResourceMap(module, ip, assemblyResourceMapField, assemblyResourceMap);
 
             /* AppDomain.CurrentDomain.AssemblyResolve += */
             ip.Emit(OpCodes.Call, getCurrentDomainMethodRef);
