@@ -450,9 +450,8 @@ namespace EzDeploy
 
         private void ShowDetailForm(object sender, DataGridViewCellEventArgs e)
         {
-            // Column 1 is the ItemPath column, so only a double-click on the name opens the
-            // details.
-            if (e.ColumnIndex == 1) ShowDetailForm(sender, EventArgs.Empty);
+            // Only a double-click on the name opens the details.
+            if (e.ColumnIndex == ItemPath.Index) ShowDetailForm(sender, EventArgs.Empty);
         }
 
         private void ShowOptionForm(object sender, EventArgs e)
@@ -537,7 +536,7 @@ namespace EzDeploy
             if ((items != null) && (items.Length > 0))
             {
                 var ext = Path.GetExtension(items[0]).ToLowerInvariant();
-                switch (ext.ToLowerInvariant())
+                switch (ext)
                 {
                     case ".exe":
                     case ".dll":
@@ -559,7 +558,7 @@ namespace EzDeploy
                 if ((items != null) && (items.Length > 0))
                 {
                     var ext = Path.GetExtension(items[0]).ToLowerInvariant();
-                    switch (ext.ToLowerInvariant())
+                    switch (ext)
                     {
                         case ".exe":
                         case ".dll":
