@@ -24,8 +24,7 @@ namespace EzDeploy.Core
             if (File.Exists(fileName))
             {
                 var text = File.ReadAllText(fileName);
-                var result = JsonConvert.DeserializeObject<Project>(text);
-                return result;
+                return JsonConvert.DeserializeObject<Project>(text);
             }
             // A missing file gives a default project, not an error.
             return new Project();
