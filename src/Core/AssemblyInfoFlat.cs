@@ -1,4 +1,3 @@
-using EzDeploy.Core;
 using System;
 using System.ComponentModel;
 
