@@ -76,7 +76,7 @@ namespace EzDeploy
 
         private void InitializeComponent()
         {
-            var g = new ListViewGroup("AssemblyName", HorizontalAlignment.Left);
+            var assemblyNameGroup = new ListViewGroup("AssemblyName", HorizontalAlignment.Left);
 
             var resources = new ComponentResourceManager(typeof(DuplicateAssemblyNameForm));
             this.lvItems = new ListView();
@@ -100,10 +100,10 @@ namespace EzDeploy
             );
             this.lvItems.FullRowSelect = true;
             this.lvItems.GridLines = true;
-            g.Header = "AssemblyName";
-            g.Name = "cgAssemblyName";
+            assemblyNameGroup.Header = "AssemblyName";
+            assemblyNameGroup.Name = "cgAssemblyName";
             this.lvItems.Groups.AddRange(new ListViewGroup[] {
-            g}
+            assemblyNameGroup}
             );
             this.lvItems.HeaderStyle = ColumnHeaderStyle.Nonclickable;
             this.lvItems.Location = new Point(1, 1);
